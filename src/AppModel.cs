@@ -83,7 +83,7 @@ public class AppModel {
 		saveState();
 	}
 	
-	public static void setBestScore(int val){
+	public static void setBestScore(float val){
 		state.updateBestScore(val);
 		saveState();
 	}

@@ -788,7 +788,7 @@ public class EventsCollection {
 		tmpNVC ["dificult"] = "5";
 		tmpNVC ["time"] = "90";
 
-		tmpNVC ["endModel"] = "prefabs/events/event_timr_03";
+		tmpNVC ["endModel"] = "prefabs/events/event_time_03";
 
 		tmpNVC ["opponent_1"] = null;
 		tmpNVC ["opponent_2"] = null;

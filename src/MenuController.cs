@@ -234,10 +234,11 @@ public class MenuController : MonoBehaviour {
 		
 		//dificult
 		_event["dificult"] = "" + difficult;
-		// Both name keys get the localized free-ride label, so the name shows whatever the
+		// Every name key gets the localized free-ride label, so the name shows whatever the
 		// language code is.
 		_event["name_ru"] = AppModel.getLanguage()["free_mode"];
 		_event["name_en"] = AppModel.getLanguage()["free_mode"];
+		_event["name_ch"] = AppModel.getLanguage()["free_mode"];
 
 		// - STUBS, for right load event level
 		_event["time"] = null;

@@ -260,7 +260,7 @@ public class UIController : MonoBehaviour {
 		// The score is read and the best score saved before the three-second wait, so the value
 		// shown is the one at the moment of damage, not after it.
 		Single _score = _sceneController.scoreFreeMode;
-		AppModel.getSavedState ().updateBestScore (_score);
+		AppModel.setBestScore (_score);
 		yield return new WaitForSeconds(3);
 		Sprite[] endIcons = Resources.LoadAll<Sprite>("models/UI/ui_end_icons");
 		dialog.SetActive (true);
