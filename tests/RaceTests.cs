@@ -122,3 +122,171 @@ public class RaceTests
         Assert.False(car.Cast<Transform>().First(t => t.name == "FX").gameObject.activeSelf);
     }
 }
+
+// Jobs 18 to 27: driving, the track, traffic, camera, effects, HUD, pause and the quick free ride.
+public class DrivingTests
+{
+    static SceneController scene { get { return Game.find<SceneController>("SceneController"); } }
+
+    static GameObject car(string path, float x, float y, float speed)
+    {
+        GameObject go = Object.Instantiate(Resources.Load<GameObject>(path), new Vector3(x, y, 0), Quaternion.identity);
+        go.GetComponent<VehicleController>().currentSpeed = speed;
+        go.GetComponent<VehicleController>().maxSpeed = speed;
+        return go;
+    }
+
+    [Fact]
+    public void carSpeedsUpSkidsTakesDamageAndIsWrecked()
+    {
+        Game.race(0);
+        VehicleController player = Game.player;
+        Game.run("wait 0.6");
+        Assert.Equal(12, player.currentSpeed);
+        Game.run("wait 12");
+        Assert.Equal(35, player.currentSpeed);
+        player.transform.Rotate(0, 0, 30);
+        Game.run("wait 0.1");
+        Assert.True(player.transform.rotation.z > Quaternion.Euler(0, 0, 30).z);
+        Assert.True(player.isCriticalState());
+        player.transform.Rotate(0, 0, -player.transform.eulerAngles.z);
+
+        Vector3 p = player.transform.position;
+        car("prefabs/vehicles/cargo_1", p.x, p.y + 3, 15);
+        Game.run("wait 0.1");
+        Assert.Equal(6, player.damage, 3);
+        player.health = 10;
+        car("prefabs/vehicles/cargo_1", p.x, player.transform.position.y + 3, 15);
+        Game.run("wait 0.1");
+        Assert.True(player.unAvailable);
+        Assert.Equal("damage_3", player.GetComponent<SpriteRenderer>().sprite.name);
+        Game.run("wait 5");
+        Assert.Equal(AppModel.getLanguage()["end_by_damage"], Game.text("statusText"));
+    }
+
+    [Fact]
+    public void propsArePushedAndBoundsWreck()
+    {
+        Game.race(0);
+        VehicleController player = Game.player;
+        player.transform.position = new Vector3(-1.5f, 100, 0);
+        Transform prop = Game.all<ObjectCollision>().First(o => o.transform.position.y < 200).transform;
+        Game.run("wait 3");
+        Assert.True(prop.position.y > 120.1f);
+        Assert.True(player.damage > 0);
+        Assert.False(player.unAvailable);
+
+        player.transform.position = new Vector3(6, player.transform.position.y, 0);
+        Game.run("wait 0.1");
+        Assert.True(player.unAvailable);
+        Assert.Contains(Game.all<EffectsController>(), e => e.name == "spark(Clone)");
+    }
+
+    [Fact]
+    public void dirtIsSlowerAndLooserWithDust()
+    {
+        Game.start("ui", false, "freeMode");
+        Game.run("click tabRoute\nclick locationDirt\nclick startFreeMode\nwait 0.02\nclick start\nwait 20");
+        Assert.Equal(2.5f, Game.player.getHandleDifficult());
+        Assert.Equal(34, Game.player.currentSpeed);
+        Assert.Contains(Game.all<EffectsController>(), e => e.name == "dust(Clone)");
+    }
+
+    [Fact]
+    public void trackGoesOnAndPassedPiecesAreRemoved()
+    {
+        Game.race(0);
+        Game.run("wait 25");
+        float[] placed = Game.all<LocationOptions>().Select(l => l.transform.position.y).ToArray();
+        Assert.Contains(600f, placed);
+        Assert.Contains(800f, placed);
+        string[] road = { "standart_", "standartTonoMarkers_", "standartToCity_" };
+        Assert.All(Game.all<LocationOptions>().Where(l => l.transform.position.y == 600), l => Assert.Contains(road, r => l.name.StartsWith(r)));
+        Transform first = Game.all<LocationOptions>().First(l => l.transform.position.y == 0).transform;
+        Assert.Empty(first.Cast<Transform>());
+    }
+
+    [Fact]
+    public void trafficAppearsDetoursAndIsCleanedUp()
+    {
+        Game.start("ui", false, "freeMode");
+        Game.run("click tabRoute\nclick startFreeMode\nwait 0.02\nclick start\nwait 30");
+        Assert.NotEmpty(Game.all<TrafficAI>());
+        float cameraY = GameObject.Find("Camera").transform.position.y;
+        Assert.All(Game.all<TrafficAI>(), t => Assert.InRange(t.transform.position.y, cameraY - 100, cameraY + 150));
+
+        Transform prop = Game.all<ObjectCollision>().Last().transform;
+        GameObject traffic = car("prefabs/vehicles/cargo_1", prop.position.x, prop.position.y - 10, 0);
+        traffic.AddComponent<TrafficAI>();
+        Game.run("wait 0.2");
+        Assert.True(traffic.transform.rotation.z != 0);
+        GameObject behind = car("prefabs/vehicles/cargo_1", 0, cameraY - 500, 0);
+        behind.transform.position = GameObject.Find("pastLine").transform.position;
+        Game.run("wait 0.04");
+        Assert.True(behind == null);
+    }
+
+    [Fact]
+    public void cameraFollowsThePlayer()
+    {
+        Game.race(0);
+        Game.run("wait 3");
+        Vector3 p = Game.player.transform.position;
+        Vector3 c = GameObject.Find("Camera").transform.position;
+        Assert.Equal(new[] { p.x, -25 }, new[] { c.x, c.z });
+        Assert.InRange(c.y, p.y - 6, p.y - 5);
+    }
+
+    [Fact]
+    public void effectsExpire()
+    {
+        Game.race(0);
+        GameObject spark = Object.Instantiate(Resources.Load<GameObject>("prefabs/effects/spark"), new Vector3(100, 0, 0), Quaternion.identity);
+        Game.run("wait 0.4");
+        Assert.True(spark != null);
+        Game.run("wait 0.2");
+        Assert.True(spark == null);
+    }
+
+    [Fact]
+    public void hudShowsNeedleTimerAndScore()
+    {
+        Game.race(0);
+        Game.run("wait 13");
+        Assert.Equal(30, GameObject.Find("speedArrow").transform.eulerAngles.z, 3);
+        Assert.Equal("01 : 17", Game.text("Timer"));
+        Assert.Null(GameObject.Find("score"));
+
+        Game.race(1, "02_race");
+        Game.run("wait 1");
+        Assert.Null(GameObject.Find("Timer"));
+    }
+
+    [Fact]
+    public void pauseResumeRestartAndMenu()
+    {
+        Game.race(0);
+        Game.run("wait 1\nkey Escape");
+        Assert.Equal(0, Time.timeScale);
+        Assert.Equal("Pause", Game.text("pauseText"));
+        Assert.False(Game.find<AudioSource>("audio").isPlaying);
+        Game.run("click resume");
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(Game.find<AudioSource>("audio").isPlaying);
+        scene.sceneTime = 0;
+        Game.run("wait 1\nclick restart\nwait 0.02");
+        Assert.Equal("Hurry to race", Game.text("briefTitle"));
+        Game.run("click start\nkey Escape\nclick toMenu\nwait 0.02");
+        Assert.Equal("Micro", Game.text("PLV_name"));
+    }
+
+    [Fact]
+    public void quickFreeRideStartsFromTheDemoScene()
+    {
+        Game.start("_demo");
+        Game.run("click launch\nwait 0.02");
+        Assert.Equal("Free ride", Game.text("briefTitle"));
+        Assert.Equal("free_mode", scene.sceneType);
+        Assert.Equal(11, scene.dificult);
+    }
+}
