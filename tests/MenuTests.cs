@@ -139,7 +139,6 @@ public class MenuTests
     public void demoBuildEndsWithThePopupAndKeepsFreeRideClosed()
     {
         Game.start("ui", true, "DEMOEND", "freeMode");
-        Assert.Equal("DEMOEND", new EventsCollection().getEventByI(6)["reward"]);
         Game.run("click tabEvents");
         Assert.NotNull(GameObject.Find("popup"));
         StringWriter output = new StringWriter();

@@ -19,7 +19,7 @@ public class RaceTests
         Assert.Equal(0, Time.timeScale);
         Assert.Equal("race", scene.sceneType);
         Assert.Equal("race", Game.find<AudioSource>("audio").clip.name);
-        Assert.Equal(new[] { 0f, 200f, 400f }, GameObject.FindWithTag("location") == null ? null : Game.all<LocationOptions>().Select(l => l.transform.position.y).ToArray());
+        Assert.Equal(new[] { 0f, 200f, 400f }, Game.all<LocationOptions>().Select(l => l.transform.position.y).ToArray());
         Assert.Equal(new Vector2(4.5f, 0), (Vector2)Game.player.transform.position);
         Assert.Single(Game.all<raceAI>());
         Game.run("click start");
@@ -62,7 +62,7 @@ public class RaceTests
         Game.race(6, "07_pursuit");
         Assert.Equal("pursuit", scene.sceneType);
         Game.run("wait 1");
-        Assert.NotNull(GameObject.Find("box/status") == null ? "hidden" : null);
+        Assert.Null(GameObject.Find("box/status"));
         foreach (crashAI target in Game.all<crashAI>()) target.GetComponent<VehicleCollision>().criticalCollision();
         Game.run("wait 1");
         Assert.Equal("0_success", Game.find<Image>("box/status").sprite.name);
@@ -179,7 +179,7 @@ public class DrivingTests
         player.transform.position = new Vector3(6, player.transform.position.y, 0);
         Game.run("wait 0.1");
         Assert.True(player.unAvailable);
-        Assert.Contains(Game.all<EffectsController>(), e => e.name == "spark(Clone)");
+        Assert.Equal(2, Game.all<EffectsController>().Count(e => e.name == "spark(Clone)"));
     }
 
     [Fact]
@@ -220,10 +220,11 @@ public class DrivingTests
         traffic.AddComponent<TrafficAI>();
         Game.run("wait 0.2");
         Assert.True(traffic.transform.rotation.z != 0);
-        GameObject behind = car("prefabs/vehicles/cargo_1", 0, cameraY - 500, 0);
-        behind.transform.position = GameObject.Find("pastLine").transform.position;
+        GameObject behind = car("prefabs/vehicles/cargo_1", 0, GameObject.Find("pastLine").transform.position.y, 0);
+        GameObject ahead = car("prefabs/vehicles/cargo_1", 0, GameObject.Find("fastLine").transform.position.y, 0);
         Game.run("wait 0.04");
         Assert.True(behind == null);
+        Assert.True(ahead == null);
     }
 
     [Fact]
