@@ -130,7 +130,7 @@ public class DrivingTests
 
     static GameObject car(string path, float x, float y, float speed)
     {
-        GameObject go = Object.Instantiate(Resources.Load<GameObject>(path), new Vector3(x, y, 0), Quaternion.identity);
+        GameObject go = Object.Instantiate(Resources.Load<GameObject>(path), new Vector3(x, y, 0), Quaternion.Euler(0, 0, 0));
         go.GetComponent<VehicleController>().currentSpeed = speed;
         go.GetComponent<VehicleController>().maxSpeed = speed;
         return go;
@@ -242,7 +242,7 @@ public class DrivingTests
     public void effectsExpire()
     {
         Game.race(0);
-        GameObject spark = Object.Instantiate(Resources.Load<GameObject>("prefabs/effects/spark"), new Vector3(100, 0, 0), Quaternion.identity);
+        GameObject spark = Object.Instantiate(Resources.Load<GameObject>("prefabs/effects/spark"), new Vector3(100, 0, 0), Quaternion.Euler(0, 0, 0));
         Game.run("wait 0.4");
         Assert.True(spark != null);
         Game.run("wait 0.2");

@@ -19,7 +19,7 @@ public class RulesTests
     public void damageCountsNegativeHitsAtThirtyPercentAndPicksTheSprite()
     {
         Game.race(0);
-        VehicleController vc = Object.Instantiate(Resources.Load<GameObject>("prefabs/vehicles/cargo_1"), new Vector3(100, 0, 0), Quaternion.identity).GetComponent<VehicleController>();
+        VehicleController vc = Object.Instantiate(Resources.Load<GameObject>("prefabs/vehicles/cargo_1"), new Vector3(100, 0, 0), Quaternion.Euler(0, 0, 0)).GetComponent<VehicleController>();
         vc.addDamage(-10);
         Assert.Equal(3, vc.damage, 3);
         vc.addDamage(57);
@@ -35,8 +35,8 @@ public class RulesTests
     {
         Game.race(0);
         GameObject prefab = Resources.Load<GameObject>("prefabs/vehicles/cargo_1");
-        VehicleController fast = Object.Instantiate(prefab, new Vector3(100, 0, 0), Quaternion.identity).GetComponent<VehicleController>();
-        VehicleController slow = Object.Instantiate(prefab, new Vector3(100, 3, 0), Quaternion.identity).GetComponent<VehicleController>();
+        VehicleController fast = Object.Instantiate(prefab, new Vector3(100, 0, 0), Quaternion.Euler(0, 0, 0)).GetComponent<VehicleController>();
+        VehicleController slow = Object.Instantiate(prefab, new Vector3(100, 3, 0), Quaternion.Euler(0, 0, 0)).GetComponent<VehicleController>();
         fast.currentSpeed = fast.maxSpeed = 50;
         slow.currentSpeed = slow.maxSpeed = 20;
         Engine.runFrame();

@@ -66,7 +66,7 @@ namespace UnityEngine
         public RequireComponent(Type type) { }
     }
 
-    public enum KeyCode { None, Escape, Return, Space }
+    public enum KeyCode { Escape }
 
     // Values are set by the host; key presses last one frame.
     public static class Input

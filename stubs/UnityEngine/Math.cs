@@ -31,8 +31,6 @@ namespace UnityEngine
     public struct Quaternion
     {
         public float x, y, z, w;
-        public static Quaternion identity { get { return Euler(0, 0, 0); } }
-
         public static Quaternion Euler(float x, float y, float z)
         {
             double half = z * Math.PI / 360;

@@ -33,13 +33,12 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
-            GameObject copy = GameObject.clone(original as GameObject ?? ((Component)(Object)original).gameObject);
+            GameObject copy = GameObject.clone(original as GameObject);
             copy.name = original.name + "(Clone)";
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             Engine.register(copy);
-            if (original is GameObject) return copy as T;
-            return copy.GetComponent(original.GetType()) as T;
+            return copy as T;
         }
 
         public static void Destroy(Object obj, float t = 0)
