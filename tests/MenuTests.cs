@@ -12,7 +12,7 @@ public class MenuTests
     {
         Game.start("launcher");
         Assert.Equal("Tap to continue", Game.text("tapText"));
-        Assert.Equal("RACETIME", Game.text("appName"));
+        Assert.Equal(AppModel.getLanguage()["appname"], Game.text("appName"));
         Assert.Null(GameObject.Find("demo"));
         Game.run("click tap");
         Assert.Equal("Micro", Game.text("PLV_name"));
