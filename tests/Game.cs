@@ -66,6 +66,8 @@ public static class Game
         return Engine.sceneObjects.Select(o => o.GetComponent<T>()).Where(c => c != null).ToList();
     }
 
+    public static SceneController scene { get { return find<SceneController>("SceneController"); } }
+
     public static VehicleController player { get { return GameObject.FindWithTag("Player").GetComponent<VehicleController>(); } }
 
     public static void withCulture(string name, Action action)

@@ -3,11 +3,9 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 12 to 27: the race scene.
+// Jobs 12 to 27: the race Game.scene.
 public class RaceTests
 {
-    static SceneController scene { get { return Game.find<SceneController>("SceneController"); } }
-
     [Fact]
     public void raceSceneIsSetUpFrozenBehindTheBriefing()
     {
@@ -17,7 +15,7 @@ public class RaceTests
         Game.run("wait 0.02\nclick tabEvents\nclick startEvent");
         Assert.Equal("First race", Game.text("briefTitle"));
         Assert.Equal(0, Time.timeScale);
-        Assert.Equal("race", scene.sceneType);
+        Assert.Equal("race", Game.scene.sceneType);
         Assert.Equal("race", Game.find<AudioSource>("audio").clip.name);
         Assert.Equal(new[] { 0f, 200f, 400f }, Game.all<LocationOptions>().Select(l => l.transform.position.y).ToArray());
         Assert.Equal(new Vector2(4.5f, 0), (Vector2)Game.player.transform.position);
@@ -39,7 +37,7 @@ public class RaceTests
         Assert.Equal(1, AppModel.getSavedState().getSelectedEventId());
 
         Game.race(0);
-        scene.sceneTime = 1;
+        Game.scene.sceneTime = 1;
         Game.run("wait 2");
         Assert.Equal("2_time_out", Game.find<Image>("box/status").sprite.name);
         Assert.DoesNotContain("02_race", AppModel.getSavedState().getUnloackedContent());
@@ -60,7 +58,7 @@ public class RaceTests
     public void pursuitIsWonWhenEveryTargetIsWrecked()
     {
         Game.race(6, "07_pursuit");
-        Assert.Equal("pursuit", scene.sceneType);
+        Assert.Equal("pursuit", Game.scene.sceneType);
         Game.run("wait 1");
         Assert.Null(GameObject.Find("box/status"));
         foreach (crashAI target in Game.all<crashAI>()) target.GetComponent<VehicleCollision>().criticalCollision();
@@ -77,7 +75,7 @@ public class RaceTests
         Assert.Equal("Best score : 0", Game.text("briefText"));
         Game.run("click start\nwait 10");
         Assert.Null(GameObject.Find("Timer"));
-        float score = scene.scoreFreeMode;
+        float score = Game.scene.scoreFreeMode;
         Assert.True(score > 0);
         Assert.Equal(Mathf.Round(score).ToString(), Game.text("score"));
         Game.player.GetComponent<VehicleCollision>().criticalCollision();
@@ -111,23 +109,22 @@ public class RaceTests
         Game.run("hold handleLeft\nwait 0.1\nrelease handleLeft");
         Assert.Equal(0, car.rotation.z, 3);
 
+        GameObject flame = car.Cast<Transform>().First(t => t.name == "FX").gameObject;
         Game.run("click accelerator");
-        Assert.False(car.Cast<Transform>().First(t => t.name == "FX").gameObject.activeSelf);
+        Assert.False(flame.activeSelf);
         Game.run("wait 17");
         Assert.Equal("#FFFFFFFF", Game.find<Image>("accelerator").color.ToString());
         Game.run("axis Vertical 1\nwait 0.1\naxis Vertical 0");
-        Assert.True(car.Cast<Transform>().First(t => t.name == "FX").gameObject.activeSelf);
+        Assert.True(flame.activeSelf);
         Assert.Equal("#FFFFFF43", Game.find<Image>("accelerator").color.ToString());
         Game.run("wait 4.1");
-        Assert.False(car.Cast<Transform>().First(t => t.name == "FX").gameObject.activeSelf);
+        Assert.False(flame.activeSelf);
     }
 }
 
 // Jobs 18 to 27: driving, the track, traffic, camera, effects, HUD, pause and the quick free ride.
 public class DrivingTests
 {
-    static SceneController scene { get { return Game.find<SceneController>("SceneController"); } }
-
     static GameObject car(string path, float x, float y, float speed)
     {
         GameObject go = Object.Instantiate(Resources.Load<GameObject>(path), new Vector3(x, y, 0), Quaternion.Euler(0, 0, 0));
@@ -274,7 +271,7 @@ public class DrivingTests
         Game.run("click resume");
         Assert.Equal(1, Time.timeScale);
         Assert.True(Game.find<AudioSource>("audio").isPlaying);
-        scene.sceneTime = 0;
+        Game.scene.sceneTime = 0;
         Game.run("wait 1\nclick restart\nwait 0.02");
         Assert.Equal("Hurry to race", Game.text("briefTitle"));
         Game.run("click start\nkey Escape\nclick toMenu\nwait 0.02");
@@ -287,7 +284,7 @@ public class DrivingTests
         Game.start("_demo");
         Game.run("click launch\nwait 0.02");
         Assert.Equal("Free ride", Game.text("briefTitle"));
-        Assert.Equal("free_mode", scene.sceneType);
-        Assert.Equal(11, scene.dificult);
+        Assert.Equal("free_mode", Game.scene.sceneType);
+        Assert.Equal(11, Game.scene.dificult);
     }
 }
