@@ -62,7 +62,7 @@ public static class Program
 
     static float number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-    // The screen as text: labels, images, toggles, dropdowns, buttons, music and camera.
+    // The screen as text: labels, images, sprites, toggles, dropdowns, buttons, music and camera.
     public static string show()
     {
         StringBuilder sb = new StringBuilder();
@@ -76,6 +76,7 @@ public static class Program
                 if (c is Text text) sb.AppendLine(path + ": " + text.text);
                 else if (c is GUIText guiText) sb.AppendLine(path + ": " + guiText.text);
                 else if (c is Image image) sb.AppendLine(path + " [image " + (image.sprite == null ? "none" : image.sprite.name) + " " + image.color + "]");
+                else if (c is SpriteRenderer spriteRenderer) sb.AppendLine(path + " [sprite " + (spriteRenderer.sprite == null ? "none" : spriteRenderer.sprite.name) + (go.tag == "Untagged" ? "" : " " + go.tag) + " at " + (Vector2)go.transform.position + " angle " + go.transform.eulerAngles.z.ToString("F0", CultureInfo.InvariantCulture) + "]");
                 else if (c is Toggle toggle) sb.AppendLine(path + " [toggle " + (toggle.isOn ? "on" : "off") + "]");
                 else if (c is Dropdown dropdown) sb.AppendLine(path + " [dropdown " + (dropdown.options.Count > 0 ? dropdown.options[dropdown.value].text : "") + "]");
                 else if (c is Button) sb.AppendLine(path + " [button]");
