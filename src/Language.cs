@@ -26,7 +26,7 @@ public class Language
     public NameValueCollection get(){
         if (Application.systemLanguage == SystemLanguage.Russian){
             return this.ruLang;
-        } else if (Application.systemLanguage == SystemLanguage.Chinese) {
+        } else if (Application.systemLanguage == SystemLanguage.Chinese || Application.systemLanguage == SystemLanguage.ChineseSimplified || Application.systemLanguage == SystemLanguage.ChineseTraditional) {
             return this.chLang;
         } else {
             return this.enLang;
@@ -38,7 +38,7 @@ public class Language
     public static string getCode(){
         if (Application.systemLanguage == SystemLanguage.Russian){
             return "ru";
-        } else if (Application.systemLanguage == SystemLanguage.Chinese) {
+        } else if (Application.systemLanguage == SystemLanguage.Chinese || Application.systemLanguage == SystemLanguage.ChineseSimplified || Application.systemLanguage == SystemLanguage.ChineseTraditional) {
             return "ch";
         } else {
             return "en";

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Net.NetworkInformation;
+using System.Text.RegularExpressions;
 
 namespace UnityEngine
 {
@@ -83,7 +84,7 @@ namespace UnityEngine
         internal static void reset() { keys.Clear(); axes.Clear(); acceleration = new Vector3(); }
     }
 
-    public enum SystemLanguage { English, Russian, Chinese }
+    public enum SystemLanguage { English, Russian, Chinese, ChineseSimplified, ChineseTraditional }
 
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
@@ -109,7 +110,8 @@ namespace UnityEngine
             {
                 string code = CultureInfo.CurrentCulture.TwoLetterISOLanguageName;
                 if (code == "ru") return SystemLanguage.Russian;
-                if (code == "zh") return SystemLanguage.Chinese;
+                // As on a device, Chinese comes as its script: traditional for zh-Hant, TW, HK and MO.
+                if (code == "zh") return Regex.IsMatch(CultureInfo.CurrentCulture.Name, "Hant|TW|HK|MO") ? SystemLanguage.ChineseTraditional : SystemLanguage.ChineseSimplified;
                 return SystemLanguage.English;
             }
         }
