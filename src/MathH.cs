@@ -13,14 +13,15 @@ public class MathH
     /// <param name="step">Step.</param>
     public static float valueToValue(float currentVal, float endVal, float step){
         // The value only ever moves down by step, and only when it is above endVal. For example,
-        // (10, 5, 3) gives 7. A value at or below endVal is returned unchanged.
+        // (10, 0, 3) gives 7.
         float endVar = currentVal;
         if (endVar > endVal) {
             endVar -= step;
         }
-        // Any result below step becomes 0, whatever endVal is. For example, (2, 1, 3) gives 0.
-        if (endVar < step) {
-            endVar = 0;
+        // A result less than one step above endVal, or below it, becomes endVal. For example,
+        // (6, 5, 3) gives 5 and (2, 0, 3) gives 0.
+        if (endVar < endVal + step) {
+            endVar = endVal;
         }
 
         return endVar;

@@ -113,10 +113,6 @@ public class VehicleCollision : MonoBehaviour
 
     void Update(){
 
-        // With t = 1, SmoothStep returns the target, so the side knock is cleared the frame after
-        // it is set and lasts for only one FixedUpdate.
-        kineticSideSpeed = Mathf.SmoothStep(kineticSideSpeed, 0, 1f);
-
         if(kineticSpeed == 0) return;
 
         if(Time.time > timer){
@@ -131,6 +127,9 @@ public class VehicleCollision : MonoBehaviour
     void FixedUpdate(){
 
         transform.Translate(Vector2.left * kineticSideSpeed * Time.deltaTime);
+        // With t = 1, SmoothStep returns the target, so the side knock is cleared once it has
+        // moved the vehicle and lasts for only one FixedUpdate.
+        kineticSideSpeed = Mathf.SmoothStep(kineticSideSpeed, 0, 1f);
 
         // A crashed vehicle keeps spawning smoke, limited by the vehicle effect cooldown.
         if(vc.unAvailable && Time.time > nextEffectGenFX){

@@ -8,11 +8,12 @@ using Xunit;
 public class RulesTests
 {
     [Fact]
-    public void valueToValueStepsDownAndSnapsToZero()
+    public void valueToValueStepsDownAndSnapsToTheEndValue()
     {
-        Assert.Equal(7, MathH.valueToValue(10, 5, 3));
-        Assert.Equal(0, MathH.valueToValue(2, 1, 3));
-        Assert.Equal(4, MathH.valueToValue(4, 5, 1));
+        Assert.Equal(7, MathH.valueToValue(10, 0, 3));
+        Assert.Equal(0, MathH.valueToValue(2, 0, 3));
+        Assert.Equal(5, MathH.valueToValue(6, 5, 3));
+        Assert.Equal(1, MathH.valueToValue(2, 1, 3));
     }
 
     [Fact]
@@ -44,6 +45,9 @@ public class RulesTests
         Assert.Equal(30, slow.damage, 3);
         Assert.Equal(45, fast.currentSpeed);
         Assert.Equal(30, slow.currentSpeed);
+        Engine.runFrame();
+        Assert.Equal(99.8f, slow.transform.position.x, 3);
+        Assert.Equal(100.1f, fast.transform.position.x, 3);
     }
 
     [Fact]
