@@ -19,14 +19,17 @@ public class PlayerAI : MonoBehaviour {
 		StartCoroutine(acceleratorControl());
 	}
 
-	void FixedUpdate() {
+	void Update() {
 
 		// Pause is skipped while time is already stopped, so Escape does not re-pause a paused
-		// game.
+		// game. Key presses last one frame, so they are read here and not in FixedUpdate.
 		if(Input.GetKeyDown(KeyCode.Escape)
 		   && Time.timeScale != 0){
 			ui.setPause();
 		}
+	}
+
+	void FixedUpdate() {
 		
 		if(vehicleController.unAvailable){
 			return;
