@@ -167,9 +167,9 @@ public class MenuController : MonoBehaviour {
 		
 		// check if vehicle opened
 		NameValueCollection vehicle;
-		// With "freeMode" unlocked the selected vehicle is used as it is. Otherwise the scan below
-		// picks the highest index whose id is unlocked, and this overwrites the saved selection.
-		if(AppModel.getSavedState().getUnloackedContent().Contains("freeMode")) {
+		// With "freeMode" unlocked an unlocked selected vehicle is used as it is. Otherwise the scan
+		// below picks the highest index whose id is unlocked, and this overwrites the saved selection.
+		if(AppModel.getSavedState().getUnloackedContent().Contains("freeMode") && AppModel.getSavedState().getUnloackedContent().Contains(_vehicleCollection.getPlayerVehicleByI(AppModel.getSavedState().getSelectedVehicleId())["id"])) {
 			vehicle = _vehicleCollection.getPlayerVehicleByI(AppModel.getSavedState().getSelectedVehicleId());
 		}else{
 			// The scan starts at the vehicle count itself, not count - 1, so getPlayerVehicleByI
@@ -390,14 +390,16 @@ public class MenuController : MonoBehaviour {
 		difficlutSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_9"]});
 		difficlutSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_10"]});
 
-		// The listener is added before value is set, so restoring the saved value also calls
-		// selectDificult and sets difficult.
+		// The listener is added before value is set, so a restored value that differs from the
+		// current index also calls selectDificult.
 		difficlutSelect.onValueChanged.AddListener(delegate{
 			selectDificult(difficlutSelect);
 		});
 
-        // The saved difficulty, 1-based, becomes a 0-based dropdown index.
+        // The saved difficulty, 1-based, becomes a 0-based dropdown index. A value equal to the
+        // current index fires no change, so difficult is set from the shown index here as well.
         difficlutSelect.value = AppModel.getSavedState().getSelectedDifficult() - 1;
+        selectDificult(difficlutSelect);
 	}
 
 	private void prepareSettings(){

@@ -119,6 +119,11 @@ public class MenuTests
         Assert.Equal(3, AppModel.getSavedState().getSelectedDifficult());
         Assert.Equal("dirt_001", AppModel.selectedLocation.name);
         Assert.Equal(3, Game.find<SceneController>("SceneController").dificult);
+
+        AppModel.setFreeModeState(4, 1);
+        UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("ui");
+        Game.run("wait 0.02\nclick tabRoute\nclick startFreeMode\nwait 0.02");
+        Assert.Equal(1, Game.scene.dificult);
     }
 
     [Fact]
