@@ -55,8 +55,11 @@ public class AppModel {
 		if(File.Exists(Application.persistentDataPath + "/state.ss")) {
 			BinaryFormatter bf = new BinaryFormatter();
 			FileStream file = File.Open(Application.persistentDataPath + "/state.ss", FileMode.Open);
-			state = (SavedState)bf.Deserialize(file);
-			file.Close();
+			try {
+				state = (SavedState)bf.Deserialize(file);
+			} finally {
+				file.Close();
+			}
 		} else {
 			state = new SavedState();
 		}
