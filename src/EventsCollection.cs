@@ -36,10 +36,10 @@ public class EventsCollection {
 
 	/// <summary>
 	/// Returns the last valid index, one less than the number of missions held. With the 39
-	/// missions below, this returns 38. Callers looping with "i &lt;= getEventsCount()" reach every
-	/// mission. Callers using "&lt;" skip the final one.
+	/// missions below, this returns 38. Callers looping with "i &lt;= getLastEventIndex()" reach
+	/// every mission. Callers using "&lt;" skip the final one.
 	/// </summary>
-	public int getEventsCount()
+	public int getLastEventIndex()
 	{
 		return events.Count-1;
 	}

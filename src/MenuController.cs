@@ -172,9 +172,8 @@ public class MenuController : MonoBehaviour {
 		if(AppModel.getSavedState().getUnloackedContent().Contains("freeMode") && AppModel.getSavedState().getUnloackedContent().Contains(_vehicleCollection.getPlayerVehicleByI(AppModel.getSavedState().getSelectedVehicleId())["id"])) {
 			vehicle = _vehicleCollection.getPlayerVehicleByI(AppModel.getSavedState().getSelectedVehicleId());
 		}else{
-			// The scan starts at the vehicle count itself, not count - 1, so getPlayerVehicleByI
-			// is also called with that value.
-			for (int i = _vehicleCollection.getPlayerVehicleCount(); i >= 0; i--) {
+			// The scan starts at the last index, so every vehicle is checked.
+			for (int i = _vehicleCollection.getLastPlayerVehicleIndex(); i >= 0; i--) {
 				if(AppModel.getSavedState().getUnloackedContent().Contains(_vehicleCollection.getPlayerVehicleByI(i)["id"])){
 					AppModel.setSelectedVehicleId(i);		
 					break;
@@ -259,10 +258,9 @@ public class MenuController : MonoBehaviour {
 		// check vehicle open
 		NameValueCollection vehicle = _vehicleCollection.getPlayerVehicleByI(AppModel.getSavedState().getSelectedVehicleId());
 
-        // Only a locked selection is replaced; the scan picks the highest unlocked index, starting
-        // from the count itself.
+        // Only a locked selection is replaced; the scan picks the highest unlocked index.
         if(!AppModel.getSavedState().getUnloackedContent().Contains(vehicle["id"])){
-            for (int i = _vehicleCollection.getPlayerVehicleCount(); i >= 0; i--) {
+            for (int i = _vehicleCollection.getLastPlayerVehicleIndex(); i >= 0; i--) {
                 if(AppModel.getSavedState().getUnloackedContent().Contains(_vehicleCollection.getPlayerVehicleByI(i)["id"])){
                     AppModel.setSelectedVehicleId(i);		
                     break;
@@ -440,9 +438,8 @@ public class MenuController : MonoBehaviour {
 			prevVeh.SetActive(true);
 		}
 
-		// The next arrow is hidden only when the index equals the count, so the last reachable
-		// index is the count itself.
-		if(AppModel.getSavedState().getSelectedVehicleId() == _vehicleCollection.getPlayerVehicleCount()){
+		// The next arrow is hidden at the last index.
+		if(AppModel.getSavedState().getSelectedVehicleId() == _vehicleCollection.getLastPlayerVehicleIndex()){
 			nextVeh.SetActive(false);
 		}else{
 			nextVeh.SetActive(true);
@@ -491,7 +488,7 @@ public class MenuController : MonoBehaviour {
 			prevEvent.SetActive(true);
 		}
 
-		if(AppModel.getSavedState().getSelectedEventId() == _eventsCollection.getEventsCount()){
+		if(AppModel.getSavedState().getSelectedEventId() == _eventsCollection.getLastEventIndex()){
 			nextEvent.SetActive(false);
 		}else{
 			nextEvent.SetActive(true);

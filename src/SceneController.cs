@@ -245,9 +245,8 @@ public class SceneController : MonoBehaviour
 
         while (true)
         { 
-            // The upper bound of Range(int, int) is excluded, so this can ask for index
-            // getVehicleCount().
-            GameObject vehicle = _vehicleCollection.getVehicleModelByI(UnityEngine.Random.Range(0, _vehicleCollection.getVehicleCount() + 1));
+            // The upper bound of Range(int, int) is excluded, so the last index can be drawn too.
+            GameObject vehicle = _vehicleCollection.getVehicleModelByI(UnityEngine.Random.Range(0, _vehicleCollection.getLastVehicleIndex() + 1));
             var maxSpeed = vehicle.GetComponent<VehicleController>().AISpeedProcent * int.Parse(AppModel.selectedVehicleOptions["speed"]);
             // Traffic only appears while the player goes faster than the traffic car would, so it
             // is overtaken rather than chasing from behind.

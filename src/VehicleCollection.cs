@@ -30,9 +30,8 @@ public class VehicleCollection
     public NameValueCollection getPlayerVehicleByI(int i){
         return this.vehiclesPlayer[i];
     }
-    public int getPlayerVehicleCount(){
-        // Returns the last valid index, not the count. With 16 player cars it returns 15, so loops
-        // must use <=.
+    public int getLastPlayerVehicleIndex(){
+        // With 16 player cars it returns 15, so loops must use <=.
         return this.vehiclesPlayer.Count-1;
     }
     /// <summary>
@@ -52,8 +51,8 @@ public class VehicleCollection
         // Only valid after warmUpVehicles has run; before that the model list is null.
         return this.vehiclesModel[i];
     }
-    public int getVehicleCount(){
-        // Returns the last valid index, not the count. With 41 traffic prefabs it returns 40.
+    public int getLastVehicleIndex(){
+        // With 41 traffic prefabs it returns 40.
         return this.vehicles.Count-1;
     }
     /// <summary>

@@ -40,10 +40,10 @@ public class _demo : MonoBehaviour {
 		AppModel.selectedLocation = loadLocation;
 		AppModel.selectedEvent = currentEvent;
 		
-		// Random.Range with int bounds excludes the max, so the index runs from 0 to the vehicle
-		// count inclusive, one past the last index if getPlayerVehicleByI is zero-based.
+		// Random.Range with int bounds excludes the max, so the index runs from 0 to the last index
+		// inclusive.
 		NameValueCollection pVehicle = vHolder.getPlayerVehicleByI(
-		                                                           UnityEngine.Random.Range(0,(vHolder.getPlayerVehicleCount()+1))
+		                                                           UnityEngine.Random.Range(0,(vHolder.getLastPlayerVehicleIndex()+1))
 		                                                           );
 		
 		GameObject playerVehicle = Resources.Load(pVehicle["model"],  typeof(GameObject)) as GameObject;

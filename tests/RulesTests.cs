@@ -89,11 +89,11 @@ public class RulesTests
     {
         AppModel.isDEMO = false;
         EventsCollection events = new EventsCollection();
-        for (int i = 0; i <= events.getEventsCount(); i++)
+        for (int i = 0; i <= events.getLastEventIndex(); i++)
         {
             var e = events.getEventByI(i);
             Assert.StartsWith((i + 1).ToString("D2") + "_", e["id"]);
-            if (i == events.getEventsCount()) break;
+            if (i == events.getLastEventIndex()) break;
             Assert.Equal(events.getEventByI(i + 1)["id"], e["reward"].Split('|')[0]);
             Assert.Equal(e["reward"].Split('|').Length, e["rewardtext"].Split('|').Length);
         }
@@ -124,7 +124,7 @@ public class RulesTests
     {
         Game.start(null);
         EventsCollection events = new EventsCollection();
-        for (int i = 0; i <= events.getEventsCount(); i++)
+        for (int i = 0; i <= events.getLastEventIndex(); i++)
             foreach (string key in new[] { "location", "endModel", "opponent_1", "opponent_2", "opponent_3" })
             {
                 string path = events.getEventByI(i)[key];
@@ -132,8 +132,8 @@ public class RulesTests
             }
         VehicleCollection vehicles = new VehicleCollection();
         vehicles.warmUpVehicles();
-        for (int i = 0; i <= vehicles.getVehicleCount(); i++) Assert.NotNull(vehicles.getVehicleModelByI(i));
-        for (int i = 0; i <= vehicles.getPlayerVehicleCount(); i++)
+        for (int i = 0; i <= vehicles.getLastVehicleIndex(); i++) Assert.NotNull(vehicles.getVehicleModelByI(i));
+        for (int i = 0; i <= vehicles.getLastPlayerVehicleIndex(); i++)
         {
             Assert.NotNull(Resources.Load(vehicles.getPlayerVehicleByI(i)["model"], typeof(GameObject)));
             Assert.NotNull(Resources.Load<Sprite>(vehicles.getPlayerVehicleByI(i)["view"]));
