@@ -23,7 +23,7 @@ public class LoadingScreen : MonoBehaviour {
     /// </summary>
     /// <param name="sceneToLoad">Scene to load.</param>
     public void loadScene(string sceneToLoad) {
-        var canvas = GameObject.Find("Canvas");
+        GameObject canvas = GameObject.Find("Canvas");
         // Hides the menu canvas so it neither stays visible nor takes input while the scene loads.
         // If no object named "Canvas" is found, this step is skipped.
         if (canvas != null) canvas.SetActive(false);

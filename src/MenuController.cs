@@ -350,7 +350,7 @@ public class MenuController : MonoBehaviour {
 
 	public void selectDificult(Dropdown _difficult){
 		// Dropdown index 0..10 becomes difficulty 1..11, for example index 4 gives 5.
-		difficult = (int)(_difficult.value + 1);
+		difficult = _difficult.value + 1;
 	}
 
 	public void switchSoundMusic(){

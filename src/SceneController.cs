@@ -46,7 +46,7 @@ public class SceneController : MonoBehaviour
             }
 
             if (sceneType.Equals("free_mode")) {
-                GameObject.Find("audio").GetComponent<AudioSource>().clip = Resources.Load(track[UnityEngine.Random.Range(0, 3)]) as AudioClip;
+                GameObject.Find("audio").GetComponent<AudioSource>().clip = Resources.Load(track[UnityEngine.Random.Range(0, track.Length)]) as AudioClip;
             }
         }
         else {
@@ -247,7 +247,7 @@ public class SceneController : MonoBehaviour
         { 
             // The upper bound of Range(int, int) is excluded, so the last index can be drawn too.
             GameObject vehicle = _vehicleCollection.getVehicleModelByI(UnityEngine.Random.Range(0, _vehicleCollection.getLastVehicleIndex() + 1));
-            var maxSpeed = vehicle.GetComponent<VehicleController>().AISpeedProcent * int.Parse(AppModel.selectedVehicleOptions["speed"]);
+            float maxSpeed = vehicle.GetComponent<VehicleController>().AISpeedProcent * int.Parse(AppModel.selectedVehicleOptions["speed"]);
             // Traffic only appears while the player goes faster than the traffic car would, so it
             // is overtaken rather than chasing from behind.
             if (playerVehicle.GetComponent<VehicleController>().currentSpeed <= maxSpeed) {

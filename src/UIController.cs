@@ -29,9 +29,7 @@ public class UIController : MonoBehaviour {
 		GameObject.Find("popupPause/box/toMenu/Text").GetComponent<Text>().text = AppModel.getLanguage()["return_to_menu"];
 		GameObject.Find("popupPause/box/resume/Text").GetComponent<Text>().text = AppModel.getLanguage()["resume"];
 		_sceneController = GameObject.Find("SceneController").GetComponent<SceneController> ();
-		disableColor = new Color(); 
 		ColorUtility.TryParseHtmlString("#FFFFFF43", out disableColor);
-		enableColor = new Color(); 
 		ColorUtility.TryParseHtmlString("#FFFFFFFF", out enableColor);
 		dialogStart = GameObject.Find ("popupStart");
 		dialog = GameObject.Find ("popup");
@@ -259,7 +257,7 @@ public class UIController : MonoBehaviour {
 	IEnumerator delayedOnFreeMode(){
 		// The score is read and the best score saved before the three-second wait, so the value
 		// shown is the one at the moment of damage, not after it.
-		Single _score = _sceneController.scoreFreeMode;
+		float _score = _sceneController.scoreFreeMode;
 		AppModel.setBestScore (_score);
 		yield return new WaitForSeconds(3);
 		Sprite[] endIcons = Resources.LoadAll<Sprite>("models/UI/ui_end_icons");

@@ -168,7 +168,7 @@ public class VehicleCollision : MonoBehaviour
         if(_vc.currentSpeed > _vcCollision.currentSpeed){
             collisionForce = (_vc.currentSpeed - _vcCollision.currentSpeed) * -1;
         }else{
-            collisionForce = (_vcCollision.currentSpeed - _vc.currentSpeed) * 1;
+            collisionForce = _vcCollision.currentSpeed - _vc.currentSpeed;
         }
 
         return collisionForce;
