@@ -371,33 +371,33 @@ public class MenuController : MonoBehaviour {
 	}
 
 	private void prepareDifficultValues(){
-        Dropdown difficlutSelect = GameObject.Find("Dropdown").GetComponent<Dropdown>();
+        Dropdown difficultSelect = GameObject.Find("Dropdown").GetComponent<Dropdown>();
 
 		// Options are rebuilt from the language table, so the entries follow the current language;
 		// the keys dificult_0 to dificult_10 give 11 levels.
-		difficlutSelect.options.Clear();
-		difficlutSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_0"]});
-		difficlutSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_1"]});
-		difficlutSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_2"]});
-		difficlutSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_3"]});
-		difficlutSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_4"]});
-		difficlutSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_5"]});
-		difficlutSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_6"]});
-		difficlutSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_7"]});
-		difficlutSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_8"]});
-		difficlutSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_9"]});
-		difficlutSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_10"]});
+		difficultSelect.options.Clear();
+		difficultSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_0"]});
+		difficultSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_1"]});
+		difficultSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_2"]});
+		difficultSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_3"]});
+		difficultSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_4"]});
+		difficultSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_5"]});
+		difficultSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_6"]});
+		difficultSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_7"]});
+		difficultSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_8"]});
+		difficultSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_9"]});
+		difficultSelect.options.Add(new Dropdown.OptionData(){text = AppModel.getLanguage()["dificult_10"]});
 
 		// The listener is added before value is set, so a restored value that differs from the
 		// current index also calls selectDificult.
-		difficlutSelect.onValueChanged.AddListener(delegate{
-			selectDificult(difficlutSelect);
+		difficultSelect.onValueChanged.AddListener(delegate{
+			selectDificult(difficultSelect);
 		});
 
         // The saved difficulty, 1-based, becomes a 0-based dropdown index. A value equal to the
         // current index fires no change, so difficult is set from the shown index here as well.
-        difficlutSelect.value = AppModel.getSavedState().getSelectedDifficult() - 1;
-        selectDificult(difficlutSelect);
+        difficultSelect.value = AppModel.getSavedState().getSelectedDifficult() - 1;
+        selectDificult(difficultSelect);
 	}
 
 	private void prepareSettings(){

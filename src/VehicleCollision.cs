@@ -41,7 +41,7 @@ public class VehicleCollision : MonoBehaviour
         }else{
             float _force = 0f;
 
-            VehicleController __vc = collision.gameObject.GetComponent<VehicleController>();
+            VehicleController _vc = collision.gameObject.GetComponent<VehicleController>();
             ObjectCollision _oc = collision.gameObject.GetComponent<ObjectCollision>();
 
             if(_oc != null){
@@ -49,11 +49,11 @@ public class VehicleCollision : MonoBehaviour
                 _force = _oc.force;
             }
 
-            if(__vc != null){
+            if(_vc != null){
                 // Speed difference: negative when this vehicle is faster, capped to the range
                 // -5..10; for example 50 against 20 gives -30, which is capped to -5.
-                float cF = getCollisionForce(vc, __vc);
-                float preparedForce = prepareCollisionForce(cF);
+                float collisionForce = getCollisionForce(vc, _vc);
+                float preparedForce = prepareCollisionForce(collisionForce);
 
                 kineticSideSpeed = preparedForce;
                 // The knock direction flips with the other vehicle's rotation sign.
@@ -61,7 +61,7 @@ public class VehicleCollision : MonoBehaviour
 
                 vc.addCollisionSpeed(preparedForce);
 
-                _force = cF;
+                _force = collisionForce;
             }
 
             // Raw uncapped force becomes damage, so it can be negative when this vehicle was

@@ -116,10 +116,10 @@ public class VehicleController : MonoBehaviour
 
         // This reads the quaternion's z component, not an angle in degrees; 0.2 is roughly a 23
         // degree tilt.
-        float curentRotationZ = transform.rotation.z;
+        float currentRotationZ = transform.rotation.z;
         
         // if not critical rotation 
-        if (!(curentRotationZ > 0.2f || curentRotationZ < -0.2f)) {
+        if (!(currentRotationZ > 0.2f || currentRotationZ < -0.2f)) {
             criticalState = false;
             return;
         }
@@ -127,8 +127,8 @@ public class VehicleController : MonoBehaviour
         // A tilted car only skids above speed 30; the skid pushes it sideways and turns it further
         // by handleDifficult times the tilt, so it keeps turning until something else corrects it.
         if (currentSpeed > 30) {
-            transform.Translate(Vector2.right * (curentRotationZ * currentSpeed) * Time.deltaTime);
-            transform.Rotate(0, 0, curentRotationZ * handleDifficult);
+            transform.Translate(Vector2.right * (currentRotationZ * currentSpeed) * Time.deltaTime);
+            transform.Rotate(0, 0, currentRotationZ * handleDifficult);
             criticalState = true;
             return;
         }
