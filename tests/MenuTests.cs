@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 1 to 11: the title screen, the loading screen and the menu.
+// The title screen, the loading screen and the menu.
 public class MenuTests
 {
     [Fact]

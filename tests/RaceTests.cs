@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 12 to 27: the race Game.scene.
+// The race scene: its set-up, the four kinds of event and the controls.
 public class RaceTests
 {
     [Fact]
@@ -122,7 +122,7 @@ public class RaceTests
     }
 }
 
-// Jobs 18 to 27: driving, the track, traffic, camera, effects, HUD, pause and the quick free ride.
+// Driving, the track, traffic, camera, effects, HUD, pause and the quick free ride.
 public class DrivingTests
 {
     static GameObject car(string path, float x, float y, float speed)

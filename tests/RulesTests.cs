@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// The rules that the jobs rest on.
+// The rules that the menu and the race rest on.
 public class RulesTests
 {
     [Fact]
