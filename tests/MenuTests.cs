@@ -118,7 +118,7 @@ public class MenuTests
         Assert.Equal(4, AppModel.getSavedState().getSelectedFreeModeLocation());
         Assert.Equal(3, AppModel.getSavedState().getSelectedDifficult());
         Assert.Equal("dirt_001", AppModel.selectedLocation.name);
-        Assert.Equal(3, Game.find<SceneController>("SceneController").dificult);
+        Assert.Equal(3, Game.scene.dificult);
 
         AppModel.setFreeModeState(4, 1);
         UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("ui");
